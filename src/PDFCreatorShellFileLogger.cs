@@ -21,7 +21,7 @@ namespace taldario.PDFCreatorShell
                 MaxArchiveFiles = 2
             };
 
-            var logDirPath = Path.Combine(Path.GetTempPath() + "PDFCreatorShellLog");
+            var logDirPath = Path.Combine(Path.GetTempPath(), "PDFCreatorShellLog");
 
             if (!Directory.Exists(logDirPath))
                 Directory.CreateDirectory(logDirPath);
