@@ -26,9 +26,7 @@ namespace taldario.PDFCreatorShell
             if (!Directory.Exists(logDirPath))
                 Directory.CreateDirectory(logDirPath);
 
-            var fileName = Path.Combine(logDirPath, "PDFCreatorShell.log");
-
-            fileTarget.FileName = fileName;
+            fileTarget.FileName = Path.Combine(logDirPath, "PDFCreatorShell.log");
 
             nlogConfig.AddTarget("file", fileTarget);
             // The rule matches every logger name at Trace level and above.
